@@ -13,6 +13,8 @@ public class MagnetController : MonoBehaviour {
     // Update is called once per frame
     void Update() {
         if (timeEffect > 0)
+            GetAllCoin();
+        if (timeEffect > 0)
             timeEffect -= Time.deltaTime;
         else {
             // Destroys the whole GameObject when time runs out, not just this component.

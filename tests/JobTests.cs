@@ -56,4 +56,25 @@ public class JobTests {
         Engine.RunFrame(0.1f);
         Assert.False(player.DisableUpdate);
     }
+
+    [Fact]
+    public void J4_MagnetPullsNearCoinsToItsParentUntilItRunsOut() {
+        var player = Make<CharacterBehavior>();
+        var magnet = Make<MagnetController>();
+        magnet.transform.parent = player.transform;
+        magnet.timeEffect = 0.5f;
+        magnet.lengthEffect = 5;
+        var near = Make<Coin>(3);
+        var far = Make<Coin>(10);
+        Engine.RunFrame(0.25f);
+        Engine.RunFrame(0.25f);
+        Assert.True(near.isFollowPlayer);
+        Assert.InRange(near.transform.position.x, 0, 2.9f);
+        Assert.False(far.isFollowPlayer);
+        Assert.Equal(10, far.transform.position.x);
+        Assert.NotNull(Object.FindObjectOfType<MagnetController>());
+
+        Engine.RunFrame(0.25f);
+        Assert.Null(Object.FindObjectOfType<MagnetController>());
+    }
 }
