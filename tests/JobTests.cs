@@ -58,6 +58,22 @@ public class JobTests {
     }
 
     [Fact]
+    public void J3_LeftBoundFollowsTheCameraAndLockSceneStopsHorizontalFollowing() {
+        var camera = Make<Camera>(20, -10);
+        var cam2D = camera.gameObject.AddComponent<ProCamera2D>();
+        var bound = Make<BoxCollider2D>().gameObject.AddComponent<LeftboundController>();
+        bound.LockScene = true;
+        Engine.RunFrame(0.1f);
+        Assert.Equal(20 - 5 * 1920f / 1080, bound.transform.position.x, 3);
+        Assert.Equal(-10, bound.transform.position.z);
+        Assert.False(cam2D.FollowHorizontal);
+
+        bound.LockScene = false;
+        Engine.RunFrame(0.1f);
+        Assert.True(cam2D.FollowHorizontal);
+    }
+
+    [Fact]
     public void J4_MagnetPullsNearCoinsToItsParentUntilItRunsOut() {
         var player = Make<CharacterBehavior>();
         var magnet = Make<MagnetController>();
@@ -76,5 +92,89 @@ public class JobTests {
 
         Engine.RunFrame(0.25f);
         Assert.Null(Object.FindObjectOfType<MagnetController>());
+    }
+
+    [Fact]
+    public void J5_HealthBarHidesOneHeartPerMissingHealth() {
+        var player = Make<CharacterBehavior>();
+        player.DefaultBehaviorParameters.MaxHealth = 5;
+        player.Health = 3;
+        PersistentSingleton<GameManager>.Instance.Player = player;
+        var hearts = new[] { new GameObject(), new GameObject(), new GameObject(), new GameObject(), new GameObject() };
+        var bar = Make<HealthBar>();
+        typeof(HealthBar).GetField("hearts", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(bar, hearts);
+
+        bar.UpdateHealthStatus();
+        Assert.Equal(new[] { false, false, true, true, true }, System.Array.ConvertAll(hearts, h => h.activeSelf));
+
+        player.Health = 5;
+        bar.UpdateHealthStatus();
+        Assert.All(hearts, h => Assert.True(h.activeSelf));
+    }
+
+    [Fact]
+    public void J6_RotatorWaitsForItsDelayThenTurns() {
+        var rotator = Make<AutoRotate>();
+        rotator.delay = 0.25f;
+        Engine.RunFrame(0.25f);
+        Assert.Equal(0, rotator.transform.eulerAngles.x);
+        Engine.RunFrame(0.25f);
+        Assert.Equal(25, rotator.transform.eulerAngles.x);
+    }
+
+    [Fact]
+    public void J7_FlickerAlternatesEndsWhiteAndCallsBack() {
+        var sprite = Make<SpriteRenderer>();
+        var host = sprite.gameObject.AddComponent<MMImage>();
+        sprite.material.color = Color.cyan;
+        var calledBack = false;
+        host.StartCoroutine(MMImage.Flicker(sprite, Color.magenta, 0.25f, 0.5f, () => calledBack = true));
+        Assert.Equal(Color.cyan, sprite.material.color);
+        Engine.RunFrame(0.25f);
+        Assert.Equal(Color.magenta, sprite.material.color);
+        Engine.RunFrame(0.25f);
+        Assert.Equal(Color.white, sprite.material.color);
+        Assert.True(calledBack);
+    }
+
+    [Fact]
+    public void J7_FlickerLeavesAMaterialWithoutColourAlone() {
+        var sprite = Make<SpriteRenderer>();
+        var host = sprite.gameObject.AddComponent<MMImage>();
+        var calledBack = false;
+        host.StartCoroutine(MMImage.Flicker(sprite, Color.magenta, 0.25f, 0.5f, () => calledBack = true));
+        Engine.RunFrame(0.25f);
+        Engine.RunFrame(0.25f);
+        Assert.False(sprite.material.HasProperty("_Color"));
+        Assert.False(calledBack);
+    }
+
+    [Fact]
+    public void J8_SkeletonFlickerEndsOnTheGivenInitialColour() {
+        var skeleton = Make<SkeletonRenderer>();
+        skeleton.skeleton.SetColor(Color.white);
+        skeleton.StartCoroutine(MMImage.Flicker2(skeleton, Color.cyan, Color.magenta, 0.25f, 0.5f));
+        Assert.Equal(Color.cyan, skeleton.skeleton.color);
+        Engine.RunFrame(0.25f);
+        Assert.Equal(Color.magenta, skeleton.skeleton.color);
+        Engine.RunFrame(0.25f);
+        Assert.Equal(Color.cyan, skeleton.skeleton.color);
+    }
+
+    [Fact]
+    public void J9_InvincibilityLastsItsLengthThenRemovesItself() {
+        var player = Make<CharacterBehavior>();
+        var sprite = player.gameObject.AddComponent<SpriteRenderer>();
+        var undying = player.gameObject.AddComponent<UndyingState>();
+        undying.effectLength = 0.5f;
+        Engine.RunFrame(0.25f);
+        Assert.True(player.BehaviorState.UnDying);
+        Assert.Equal(Color.cyan, sprite.color);
+
+        Engine.RunFrame(0.25f);
+        Engine.RunFrame(0.25f);
+        Assert.Equal(Color.white, sprite.color);
+        Assert.False(player.BehaviorState.UnDying);
+        Assert.Null(player.GetComponent<UndyingState>());
     }
 }
