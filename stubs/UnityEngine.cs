@@ -10,21 +10,18 @@ namespace UnityEngine {
     public class Object {
         internal bool destroyed;
 
-        public static T FindObjectOfType<T>() where T : Object {
-            return Engine.Live().OfType<T>().FirstOrDefault();
-        }
+        public static T FindObjectOfType<T>() where T : Object => Engine.Live().OfType<T>().FirstOrDefault();
 
+        // The array's element type is the given type, as the engine's is.
         public static Object[] FindObjectsOfType(Type type) {
             var found = Engine.Live().Where(type.IsInstanceOfType).ToArray();
             var array = Array.CreateInstance(type, found.Length);
-            Array.Copy(found, array, found.Length);
+            found.CopyTo(array, 0);
             return (Object[])array;
         }
 
-        public static void Destroy(Object obj) {
-            if (!Engine.destroying.Contains(obj))
-                Engine.destroying.Add(obj);
-        }
+        // Carried out at the end of the frame.
+        public static void Destroy(Object obj) => Engine.destroying.Add(obj);
     }
 
     public class GameObject : Object {
@@ -40,33 +37,24 @@ namespace UnityEngine {
         public T AddComponent<T>() where T : Component, new() {
             var component = new T { gameObject = this };
             components.Add(component);
-            if (activeSelf)
-                Engine.Send(component, "OnEnable");
+            Engine.Send(component, "OnEnable");
             return component;
         }
 
-        public T GetComponent<T>() {
-            return components.OfType<T>().FirstOrDefault();
-        }
+        public T GetComponent<T>() => components.OfType<T>().FirstOrDefault();
 
-        public void SetActive(bool value) {
-            activeSelf = value;
-        }
+        public void SetActive(bool value) => activeSelf = value;
     }
 
     public class Component : Object {
         public GameObject gameObject { get; internal set; }
         public Transform transform => gameObject.transform;
 
-        public T GetComponent<T>() {
-            return gameObject.GetComponent<T>();
-        }
+        public T GetComponent<T>() => gameObject.GetComponent<T>();
     }
 
     public class MonoBehaviour : Component {
-        public void StartCoroutine(IEnumerator routine) {
-            Engine.Step(new Engine.Routine { owner = this, body = routine });
-        }
+        public void StartCoroutine(IEnumerator routine) => Engine.Step(new Engine.Routine { owner = this, body = routine });
     }
 
     public class Transform : Component {
@@ -75,19 +63,17 @@ namespace UnityEngine {
         public Vector3 eulerAngles;
 
         public Vector3 position {
-            get { return _parent == null ? local : _parent.position + local; }
-            set { local = _parent == null ? value : value - _parent.position; }
+            get => _parent == null ? local : _parent.position + local;
+            set => local = _parent == null ? value : value - _parent.position;
         }
 
         // Keeps the world position, as the engine does.
         public Transform parent {
-            get { return _parent; }
+            get => _parent;
             set { var world = position; _parent = value; position = world; }
         }
 
-        public void Rotate(Vector3 eulers, Space relativeTo) {
-            eulerAngles = eulerAngles + eulers;
-        }
+        public void Rotate(Vector3 eulers, Space relativeTo) => eulerAngles = eulerAngles + eulers;
     }
 
     public class Camera : MonoBehaviour {
@@ -96,8 +82,7 @@ namespace UnityEngine {
     }
 
     public static class Screen {
-        public static int width = 1920;
-        public static int height = 1080;
+        public static int width = 1920, height = 1080;
     }
 
     public class BoxCollider2D : Component {
@@ -105,17 +90,10 @@ namespace UnityEngine {
     }
 
     public class Material {
-        Color _color;
-        bool hasColor;
+        Color? _color;
+        public Color color { get => _color ?? default; set => _color = value; }
 
-        public Color color {
-            get { return _color; }
-            set { _color = value; hasColor = true; }
-        }
-
-        public bool HasProperty(string name) {
-            return name == "_Color" && hasColor;
-        }
+        public bool HasProperty(string name) => name == "_Color" && _color != null;
     }
 
     public class Renderer : Component {
@@ -158,7 +136,7 @@ namespace UnityEngine {
 
     public class WaitForSeconds {
         internal readonly float seconds;
-        public WaitForSeconds(float seconds) { this.seconds = seconds; }
+        public WaitForSeconds(float seconds) => this.seconds = seconds;
     }
 
     public class WaitForEndOfFrame { }
@@ -167,73 +145,65 @@ namespace UnityEngine {
 
     public abstract class PropertyAttribute : Attribute { }
 
-    /// <summary>
-    /// The frame runner: what the engine does each frame, in its order.
-    /// </summary>
     public static class Engine {
         internal class Routine {
             public MonoBehaviour owner;
             public IEnumerator body;
             public int frame;
             public float due;
-            public bool endOfFrame;
         }
 
         internal static readonly List<GameObject> objects = new List<GameObject>();
-        internal static readonly List<Object> destroying = new List<Object>();
+        internal static readonly HashSet<Object> destroying = new HashSet<Object>();
         static readonly List<Routine> routines = new List<Routine>();
         static readonly HashSet<Component> started = new HashSet<Component>();
-        static int frameCount;
+        static int frame;
 
-        /// <summary>Components of active GameObjects, in the order they were added.</summary>
-        internal static List<Component> Live() {
-            return objects.Where(o => o.activeSelf).SelectMany(o => o.components).ToList();
-        }
+        // Components of active GameObjects: only those are found and get messages.
+        internal static List<Component> Live() => objects.Where(o => o.activeSelf).SelectMany(o => o.components).ToList();
 
-        /// <summary>Calls a message by name, private ones too, unless its GameObject is inactive.</summary>
+        // Calls a message by name, private ones too.
         internal static void Send(Component component, string message) {
-            if (!component.gameObject.activeSelf || component.destroyed)
-                return;
-            component.GetType().GetMethod(message, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic)
-                ?.Invoke(component, null);
+            if (component.gameObject.activeSelf && !component.destroyed)
+                component.GetType().GetMethod(message, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic)
+                    ?.Invoke(component, null);
         }
 
-        /// <summary>Runs a coroutine to its next yield and notes what it waits for.</summary>
+        // Runs a coroutine to its next yield and notes what it waits for.
         internal static void Step(Routine routine) {
             routines.Remove(routine);
             if (routine.owner.destroyed || !routine.body.MoveNext())
                 return;
-            routine.frame = frameCount;
-            routine.endOfFrame = routine.body.Current is WaitForEndOfFrame;
+            routine.frame = frame;
             routine.due = routine.body.Current is WaitForSeconds wait ? Time.time + wait.seconds : 0;
             routines.Add(routine);
         }
 
-        /// <summary>Plays one frame of the given length.</summary>
+        static void Resume(bool endOfFrame) {
+            foreach (var routine in routines.Where(r => r.body.Current is WaitForEndOfFrame == endOfFrame
+                && (endOfFrame || r.frame < frame && r.due <= Time.time)).ToList())
+                Step(routine);
+        }
+
+        /// <summary>Plays one frame of the given length, in the engine's order.</summary>
         public static void RunFrame(float deltaTime) {
-            frameCount++;
+            frame++;
             Time.deltaTime = deltaTime;
             Time.time += deltaTime;
-            foreach (var behaviour in Live().OfType<MonoBehaviour>().Where(started.Add).ToList())
-                Send(behaviour, "Start");
-            foreach (var message in new[] { "FixedUpdate", "Update" })
+            foreach (var message in new[] { "Start", "FixedUpdate", "Update" })
                 foreach (var behaviour in Live().OfType<MonoBehaviour>())
-                    Send(behaviour, message);
-            foreach (var routine in routines.Where(r => !r.endOfFrame && r.frame < frameCount && r.due <= Time.time).ToList())
-                Step(routine);
-            foreach (var routine in routines.Where(r => r.endOfFrame).ToList())
-                Step(routine);
-            foreach (var obj in destroying.ToList()) {
-                var components = obj is GameObject gameObject ? gameObject.components.ToList() : new List<Component> { (Component)obj };
-                foreach (var component in components) {
+                    if (message != "Start" || started.Add(behaviour))
+                        Send(behaviour, message);
+            Resume(false);
+            Resume(true);
+            foreach (var obj in destroying) {
+                foreach (var component in obj is GameObject gameObject ? gameObject.components.ToList() : new List<Component> { (Component)obj }) {
                     Send(component, "OnDestroy");
                     component.destroyed = true;
                     component.gameObject.components.Remove(component);
                 }
-                if (obj is GameObject) {
-                    obj.destroyed = true;
-                    objects.Remove((GameObject)obj);
-                }
+                obj.destroyed = true;
+                objects.Remove(obj as GameObject);
             }
             destroying.Clear();
         }
@@ -245,7 +215,7 @@ namespace UnityEngine {
             routines.Clear();
             started.Clear();
             Time.time = 0;
-            frameCount = 0;
+            frame = 0;
         }
     }
 }

@@ -7,16 +7,18 @@ using Spine.Unity;
 using UnityEngine;
 using Xunit;
 
-// Each test starts from an empty scene and plays frames as the engine would.
+// Each test starts from an empty scene and plays frames of 0.25 s as the engine would.
 public class JobTests {
-    public JobTests() {
-        Engine.Clear();
-    }
+    public JobTests() => Engine.Clear();
 
     static T Make<T>(float x = 0, float z = 0) where T : Component, new() {
         var gameObject = new GameObject();
         gameObject.transform.position = new Vector3(x, 0, z);
         return gameObject.AddComponent<T>();
+    }
+
+    static void Frames(int count) {
+        for (int i = 0; i < count; i++) Engine.RunFrame(0.25f);
     }
 
     [Fact]
@@ -25,16 +27,13 @@ public class JobTests {
         var first = Make<ItemCheckpoint>(5);
         var second = Make<ItemCheckpoint>(10);
         var player = Make<CharacterBehavior>();
-        Engine.RunFrame(0.1f);
-        Engine.RunFrame(0.1f);
+        Frames(2);
         Assert.Null(controller.currentCheckpoint);
-
         player.transform.position = new Vector3(6, 0, 0);
-        Engine.RunFrame(0.1f);
+        Frames(1);
         Assert.Same(first, controller.currentCheckpoint);
-
         player.transform.position = new Vector3(11, 0, 0);
-        Engine.RunFrame(0.1f);
+        Frames(1);
         Assert.Same(second, controller.currentCheckpoint);
         Assert.False(first.gameObject.activeSelf);
         Assert.True(second.gameObject.activeSelf);
@@ -46,14 +45,12 @@ public class JobTests {
         Make<CheckpointController>();
         var checkpoint = Make<ItemCheckpoint>(5);
         var player = Make<CharacterBehavior>(30);
-        Engine.RunFrame(0.1f);
-        Engine.RunFrame(0.1f);
-
+        Frames(2);
         checkpoint.RespawnPlayer();
         Assert.True(player.DisableUpdate);
         Assert.Equal(new Vector3(5, 0, 0), player.transform.position);
         Assert.Equal(new Vector3(5, 0, -10), camera.transform.position);
-        Engine.RunFrame(0.1f);
+        Frames(1);
         Assert.False(player.DisableUpdate);
     }
 
@@ -63,13 +60,11 @@ public class JobTests {
         var cam2D = camera.gameObject.AddComponent<ProCamera2D>();
         var bound = Make<BoxCollider2D>().gameObject.AddComponent<LeftboundController>();
         bound.LockScene = true;
-        Engine.RunFrame(0.1f);
-        Assert.Equal(20 - 5 * 1920f / 1080, bound.transform.position.x, 3);
-        Assert.Equal(-10, bound.transform.position.z);
+        Frames(1);
+        Assert.Equal(new Vector3(20 - 5 * 1920f / 1080, 0, -10), bound.transform.position);
         Assert.False(cam2D.FollowHorizontal);
-
         bound.LockScene = false;
-        Engine.RunFrame(0.1f);
+        Frames(1);
         Assert.True(cam2D.FollowHorizontal);
     }
 
@@ -82,15 +77,13 @@ public class JobTests {
         magnet.lengthEffect = 5;
         var near = Make<Coin>(3);
         var far = Make<Coin>(10);
-        Engine.RunFrame(0.25f);
-        Engine.RunFrame(0.25f);
+        Frames(2);
         Assert.True(near.isFollowPlayer);
         Assert.InRange(near.transform.position.x, 0, 2.9f);
         Assert.False(far.isFollowPlayer);
         Assert.Equal(10, far.transform.position.x);
         Assert.NotNull(Object.FindObjectOfType<MagnetController>());
-
-        Engine.RunFrame(0.25f);
+        Frames(1);
         Assert.Null(Object.FindObjectOfType<MagnetController>());
     }
 
@@ -103,10 +96,8 @@ public class JobTests {
         var hearts = new[] { new GameObject(), new GameObject(), new GameObject(), new GameObject(), new GameObject() };
         var bar = Make<HealthBar>();
         typeof(HealthBar).GetField("hearts", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(bar, hearts);
-
         bar.UpdateHealthStatus();
         Assert.Equal(new[] { false, false, true, true, true }, System.Array.ConvertAll(hearts, h => h.activeSelf));
-
         player.Health = 5;
         bar.UpdateHealthStatus();
         Assert.All(hearts, h => Assert.True(h.activeSelf));
@@ -116,37 +107,26 @@ public class JobTests {
     public void J6_RotatorWaitsForItsDelayThenTurns() {
         var rotator = Make<AutoRotate>();
         rotator.delay = 0.25f;
-        Engine.RunFrame(0.25f);
+        Frames(1);
         Assert.Equal(0, rotator.transform.eulerAngles.x);
-        Engine.RunFrame(0.25f);
+        Frames(1);
         Assert.Equal(25, rotator.transform.eulerAngles.x);
     }
 
     [Fact]
-    public void J7_FlickerAlternatesEndsWhiteAndCallsBack() {
-        var sprite = Make<SpriteRenderer>();
-        var host = sprite.gameObject.AddComponent<MMImage>();
-        sprite.material.color = Color.cyan;
-        var calledBack = false;
-        host.StartCoroutine(MMImage.Flicker(sprite, Color.magenta, 0.25f, 0.5f, () => calledBack = true));
-        Assert.Equal(Color.cyan, sprite.material.color);
-        Engine.RunFrame(0.25f);
-        Assert.Equal(Color.magenta, sprite.material.color);
-        Engine.RunFrame(0.25f);
-        Assert.Equal(Color.white, sprite.material.color);
-        Assert.True(calledBack);
-    }
-
-    [Fact]
-    public void J7_FlickerLeavesAMaterialWithoutColourAlone() {
-        var sprite = Make<SpriteRenderer>();
-        var host = sprite.gameObject.AddComponent<MMImage>();
-        var calledBack = false;
-        host.StartCoroutine(MMImage.Flicker(sprite, Color.magenta, 0.25f, 0.5f, () => calledBack = true));
-        Engine.RunFrame(0.25f);
-        Engine.RunFrame(0.25f);
-        Assert.False(sprite.material.HasProperty("_Color"));
-        Assert.False(calledBack);
+    public void J7_FlickerAlternatesEndsWhiteAndCallsBackUnlessTheMaterialHasNoColour() {
+        foreach (var hasColour in new[] { true, false }) {
+            var sprite = Make<SpriteRenderer>();
+            if (hasColour) sprite.material.color = Color.cyan;
+            var calledBack = false;
+            sprite.gameObject.AddComponent<MMImage>().StartCoroutine(MMImage.Flicker(sprite, Color.magenta, 0.25f, 0.5f, () => calledBack = true));
+            Assert.Equal(hasColour, sprite.material.color == Color.cyan);
+            Frames(1);
+            Assert.Equal(hasColour, sprite.material.color == Color.magenta);
+            Frames(1);
+            Assert.Equal(hasColour, sprite.material.color == Color.white);
+            Assert.Equal(hasColour, calledBack);
+        }
     }
 
     [Fact]
@@ -155,9 +135,9 @@ public class JobTests {
         skeleton.skeleton.SetColor(Color.white);
         skeleton.StartCoroutine(MMImage.Flicker2(skeleton, Color.cyan, Color.magenta, 0.25f, 0.5f));
         Assert.Equal(Color.cyan, skeleton.skeleton.color);
-        Engine.RunFrame(0.25f);
+        Frames(1);
         Assert.Equal(Color.magenta, skeleton.skeleton.color);
-        Engine.RunFrame(0.25f);
+        Frames(1);
         Assert.Equal(Color.cyan, skeleton.skeleton.color);
     }
 
@@ -165,14 +145,11 @@ public class JobTests {
     public void J9_InvincibilityLastsItsLengthThenRemovesItself() {
         var player = Make<CharacterBehavior>();
         var sprite = player.gameObject.AddComponent<SpriteRenderer>();
-        var undying = player.gameObject.AddComponent<UndyingState>();
-        undying.effectLength = 0.5f;
-        Engine.RunFrame(0.25f);
+        player.gameObject.AddComponent<UndyingState>().effectLength = 0.5f;
+        Frames(1);
         Assert.True(player.BehaviorState.UnDying);
         Assert.Equal(Color.cyan, sprite.color);
-
-        Engine.RunFrame(0.25f);
-        Engine.RunFrame(0.25f);
+        Frames(2);
         Assert.Equal(Color.white, sprite.color);
         Assert.False(player.BehaviorState.UnDying);
         Assert.Null(player.GetComponent<UndyingState>());
