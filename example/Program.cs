@@ -48,34 +48,34 @@ var skeleton = Make<SkeletonRenderer>(0);
 player.gameObject.AddComponent<UndyingState>().effectLength = 4;
 
 Frames(1);
-WriteLine($"J9 invincibility: UnDying {player.BehaviorState.UnDying}, colour {Name(playerSprite.color)}");
-WriteLine($"J1 checkpoint: none passed, current is null: {checkpoints.currentCheckpoint == null}");
+WriteLine($"invincibility: UnDying {player.BehaviorState.UnDying}, colour {Name(playerSprite.color)}");
+WriteLine($"checkpoint: none passed, current is null: {checkpoints.currentCheckpoint == null}");
 foreach (var x in new[] { 6, 11 }) {
     player.transform.position = new Vector3(x, 0, 0);
     Frames(1);
-    WriteLine($"J1 checkpoint: player x {x}, current x {checkpoints.currentCheckpoint.transform.position.x}, active: {Object.FindObjectsOfType(typeof(ItemCheckpoint)).Length}");
+    WriteLine($"checkpoint: player x {x}, current x {checkpoints.currentCheckpoint.transform.position.x}, active: {Object.FindObjectsOfType(typeof(ItemCheckpoint)).Length}");
 }
-WriteLine($"J3 bound: camera x 20, bound x {bound.transform.position.x:0.00}");
+WriteLine($"bound: camera x 20, bound x {bound.transform.position.x:0.00}");
 foreach (var locked in new[] { true, false }) {
     bound.LockScene = locked;
     Frames(1);
-    WriteLine($"J3 bound: LockScene {locked}, FollowHorizontal {cam2D.FollowHorizontal}");
+    WriteLine($"bound: LockScene {locked}, FollowHorizontal {cam2D.FollowHorizontal}");
 }
-WriteLine($"J4 magnet: coins follow {near.isFollowPlayer} (x {near.transform.position.x:0.0}), {far.isFollowPlayer} (x {far.transform.position.x})");
+WriteLine($"magnet: coins follow {near.isFollowPlayer} (x {near.transform.position.x:0.0}), {far.isFollowPlayer} (x {far.transform.position.x})");
 Frames(6);
-WriteLine($"J4 magnet: time out, magnet left: {Object.FindObjectOfType<MagnetController>() != null}");
+WriteLine($"magnet: time out, magnet left: {Object.FindObjectOfType<MagnetController>() != null}");
 
 second.RespawnPlayer();
-WriteLine($"J2 respawn: player {player.transform.position}, camera {camera.transform.position}, DisableUpdate {player.DisableUpdate}");
+WriteLine($"respawn: player {player.transform.position}, camera {camera.transform.position}, DisableUpdate {player.DisableUpdate}");
 Frames(1);
-WriteLine($"J2 respawn: next frame, DisableUpdate {player.DisableUpdate}");
+WriteLine($"respawn: next frame, DisableUpdate {player.DisableUpdate}");
 
 foreach (var health in new[] { 3, 5 }) {
     player.Health = health;
     healthBar.UpdateHealthStatus();
-    WriteLine($"J5 health bar: health {health} of 5, hearts {string.Join(" ", hearts.Select(h => h.activeSelf ? "o" : "-"))}");
+    WriteLine($"health bar: health {health} of 5, hearts {string.Join(" ", hearts.Select(h => h.activeSelf ? "o" : "-"))}");
 }
-WriteLine($"J6 rotator: 1.2 s, delay 0.5 s, x rotation {rotator.transform.eulerAngles.x:0}");
+WriteLine($"rotator: 1.2 s, delay 0.5 s, x rotation {rotator.transform.eulerAngles.x:0}");
 
 var calledBack = false;
 sprite.gameObject.AddComponent<MMImage>().StartCoroutine(MMImage.Flicker(sprite, Color.magenta, 0.2f, 0.6f, () => calledBack = true));
@@ -85,7 +85,7 @@ for (int i = 0; i < 9; i++, Frames(1)) {
     sprites += Name(sprite.material.color) + " ";
     skeletons += Name(skeleton.skeleton.color) + " ";
 }
-WriteLine($"J7 sprite flicker: {sprites}; callback ran: {calledBack}");
-WriteLine($"J8 skeleton flicker: {skeletons}");
+WriteLine($"sprite flicker: {sprites}; callback ran: {calledBack}");
+WriteLine($"skeleton flicker: {skeletons}");
 Frames(25);
-WriteLine($"J9 invincibility: over, UnDying {player.BehaviorState.UnDying}, colour {Name(playerSprite.color)}, effect left: {player.GetComponent<UndyingState>() != null}");
+WriteLine($"invincibility: over, UnDying {player.BehaviorState.UnDying}, colour {Name(playerSprite.color)}, effect left: {player.GetComponent<UndyingState>() != null}");

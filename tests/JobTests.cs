@@ -22,7 +22,7 @@ public class JobTests {
     }
 
     [Fact]
-    public void J1_PassingCheckpointsMakesTheLastCurrentAndDeactivatesTheOneBefore() {
+    public void PassingCheckpointsMakesTheLastCurrentAndDeactivatesTheOneBefore() {
         var controller = Make<CheckpointController>();
         var first = Make<ItemCheckpoint>(5);
         var second = Make<ItemCheckpoint>(10);
@@ -40,7 +40,7 @@ public class JobTests {
     }
 
     [Fact]
-    public void J2_RespawnMovesPlayerAndCameraAndDisablesUpdateUntilTheEndOfTheFrame() {
+    public void RespawnMovesPlayerAndCameraAndDisablesUpdateUntilTheEndOfTheFrame() {
         var camera = Make<ProCamera2D>(20, -10);
         Make<CheckpointController>();
         var checkpoint = Make<ItemCheckpoint>(5);
@@ -55,7 +55,7 @@ public class JobTests {
     }
 
     [Fact]
-    public void J3_LeftBoundFollowsTheCameraAndLockSceneStopsHorizontalFollowing() {
+    public void LeftBoundFollowsTheCameraAndLockSceneStopsHorizontalFollowing() {
         var camera = Make<Camera>(20, -10);
         var cam2D = camera.gameObject.AddComponent<ProCamera2D>();
         var bound = Make<BoxCollider2D>().gameObject.AddComponent<LeftboundController>();
@@ -69,7 +69,7 @@ public class JobTests {
     }
 
     [Fact]
-    public void J4_MagnetPullsNearCoinsToItsParentUntilItRunsOut() {
+    public void MagnetPullsNearCoinsToItsParentUntilItRunsOut() {
         var player = Make<CharacterBehavior>();
         var magnet = Make<MagnetController>();
         magnet.transform.parent = player.transform;
@@ -88,7 +88,7 @@ public class JobTests {
     }
 
     [Fact]
-    public void J5_HealthBarHidesOneHeartPerMissingHealth() {
+    public void HealthBarHidesOneHeartPerMissingHealth() {
         var player = Make<CharacterBehavior>();
         player.DefaultBehaviorParameters.MaxHealth = 5;
         player.Health = 3;
@@ -104,7 +104,7 @@ public class JobTests {
     }
 
     [Fact]
-    public void J6_RotatorWaitsForItsDelayThenTurns() {
+    public void RotatorWaitsForItsDelayThenTurns() {
         var rotator = Make<AutoRotate>();
         rotator.delay = 0.25f;
         Frames(1);
@@ -114,7 +114,7 @@ public class JobTests {
     }
 
     [Fact]
-    public void J7_FlickerAlternatesEndsWhiteAndCallsBackUnlessTheMaterialHasNoColour() {
+    public void FlickerAlternatesEndsWhiteAndCallsBackUnlessTheMaterialHasNoColour() {
         foreach (var hasColour in new[] { true, false }) {
             var sprite = Make<SpriteRenderer>();
             if (hasColour) sprite.material.color = Color.cyan;
@@ -130,7 +130,7 @@ public class JobTests {
     }
 
     [Fact]
-    public void J8_SkeletonFlickerEndsOnTheGivenInitialColour() {
+    public void SkeletonFlickerEndsOnTheGivenInitialColour() {
         var skeleton = Make<SkeletonRenderer>();
         skeleton.skeleton.SetColor(Color.white);
         skeleton.StartCoroutine(MMImage.Flicker2(skeleton, Color.cyan, Color.magenta, 0.25f, 0.5f));
@@ -142,7 +142,7 @@ public class JobTests {
     }
 
     [Fact]
-    public void J9_InvincibilityLastsItsLengthThenRemovesItself() {
+    public void InvincibilityLastsItsLengthThenRemovesItself() {
         var player = Make<CharacterBehavior>();
         var sprite = player.gameObject.AddComponent<SpriteRenderer>();
         player.gameObject.AddComponent<UndyingState>().effectLength = 0.5f;
