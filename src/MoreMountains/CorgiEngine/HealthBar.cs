@@ -9,7 +9,7 @@ namespace MoreMountains.CorgiEngine {
 
         public void UpdateHealthStatus() {
             // Missing health equals hearts to hide, e.g. max 5 and health 3 hide two hearts.
-            int empyHealth = PersistentSingleton<GameManager>.Instance.Player.DefaultBehaviorParameters.MaxHealth
+            int emptyHealth = PersistentSingleton<GameManager>.Instance.Player.DefaultBehaviorParameters.MaxHealth
                 - PersistentSingleton<GameManager>.Instance.Player.Health;
 
             for (int i = 0; i < hearts.Length; i++) {
@@ -17,9 +17,9 @@ namespace MoreMountains.CorgiEngine {
 
                 // Hides hearts from index 0 up; a zero or negative shortfall leaves all of them
                 // shown.
-                if (empyHealth > 0) {
+                if (emptyHealth > 0) {
                     hearts[i].SetActive(false);
-                    empyHealth--;
+                    emptyHealth--;
                 }
             }
         }
